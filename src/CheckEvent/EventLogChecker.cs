@@ -8,7 +8,7 @@ namespace CheckEvent
 		[STAThread]
 		static void Main( string[] args )
 		{
-			int ec = 2;
+			int exitCode = 2;
 			try
 			{
 				const string appLogName = "Application";
@@ -23,7 +23,7 @@ namespace CheckEvent
 						if( entry.EventID == Convert.ToInt32( args[0] ) )
 						{
 							Console.WriteLine( @"Event Found.  Event ID: {0}	Time Generated: {1}	Age: {2}", entry.EventID, entry.TimeGenerated, DateTime.Now.Subtract( entry.TimeGenerated ) );
-							ec = 0;
+							exitCode = 0;
 							break;
 						}
 					}
@@ -37,9 +37,9 @@ namespace CheckEvent
 			catch( Exception ex )
 			{
 				Console.WriteLine( ex.Message );
-				ec = 1;
+				exitCode = 1;
 			}
-			Environment.ExitCode = ec;
+			Environment.ExitCode = exitCode;
 		}
 	}
 }
